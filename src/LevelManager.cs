@@ -8,8 +8,8 @@ public class LevelManager : MonoBehaviour
 
 	private void Start () 
     {
-	    // Lock[i] guards level i+1, so L=2 unlocks levels 1 to 3; Lock needs more than L entries.
-	    for (int i = 0; i <= PlayerPrefs.GetInt("L"); i++)
+	    // Lock[i] guards level i+1, so L=2 unlocks levels 1 to 3; L=6 unlocks all six.
+	    for (int i = 0; i <= PlayerPrefs.GetInt("L") && i < Lock.Length; i++)
 	    {
 	        Lock[i].SetActive(false);
 	    }

@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 
 // One class: the tests share static state, so they run one after another.
-public class JobTests
+public class GameTests
 {
     readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
         Example.Start();
